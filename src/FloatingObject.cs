@@ -15,7 +15,7 @@ public class FloatingObject : MonoBehaviour {
     }
 
     public void OnMovingForwardComplete() {
-        iTween.MoveBy(this.gameObject, iTween.Hash("" + Axis.GetName(typeof(Axis), MoveAxis), Distance * -1,
+        iTween.MoveBy(this.gameObject, iTween.Hash(Axis.GetName(typeof(Axis), MoveAxis), Distance * -1,
             "time", Time,
             "delay", Delay,
             "easetype", EaseType,
@@ -26,7 +26,7 @@ public class FloatingObject : MonoBehaviour {
     }
 
     public void OnMovingBackwardComplete() {
-        iTween.MoveBy(this.gameObject, iTween.Hash("" + Axis.GetName(typeof(Axis), MoveAxis), Distance, 
+        iTween.MoveBy(this.gameObject, iTween.Hash(Axis.GetName(typeof(Axis), MoveAxis), Distance, 
             "time", Time,
             "delay", Delay,
             "easetype", EaseType,
