@@ -7,8 +7,8 @@ public class IntroObj : MonoBehaviour {
     public bool isStarted = true;
     public bool isMouseDown;
 
-    public void Reset(int _p = 0) {
-        Page = _p;
+    public void Reset(int page = 0) {
+        Page = page;
         foreach (GameObject go in Pages) go.SetActive(false);
         Pages[Page].SetActive(true);
     
